@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts the cloud server stand-in and the client under Mono (with Xvfb when there is no
-# display) inside the private network, from the working folder run/, which holds the local
-# song list D:/home/vod/song_8.txt (copied from the sample stubs/song_8.txt on first start).
+# display) in the sandbox, from the working folder run/, which holds the local song list
+# D:/home/vod/song_8.txt (copied from the sample stubs/song_8.txt on first start).
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 mkdir -p "$top/run/D:/home/vod"
@@ -9,4 +9,4 @@ mkdir -p "$top/run/D:/home/vod"
 cd "$top/run"
 x=""
 [ -n "$DISPLAY" ] || x="xvfb-run -a"
-exec bash "$top/stubs/private-net.sh" $x sh -c "mono '$top/stubs/CloudServer/bin/Debug/net48/CloudServer.exe' '$top/stubs/CloudServer/data' & MONO_IOMAP=all exec mono '$top/src/bin/Debug/net48/WinCloudMusic.exe'"
+exec bash "$top/stubs/sandbox.sh" $x sh -c "mono '$top/stubs/CloudServer/bin/Debug/net48/CloudServer.exe' '$top/stubs/CloudServer/data' & exec mono '$top/src/bin/Debug/net48/WinCloudMusic.exe'"
