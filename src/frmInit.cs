@@ -1035,7 +1035,7 @@ namespace WinCloudMusic
 
                 foreach (dsSong.dtSonghdRow rowX in ieQuery)
                 {
-                    sbDownloadSong.AppendLine(rowX.ItemArray[0].ToString() +
+                    sbDownloadSong.Append(rowX.ItemArray[0].ToString() +
                                               rowX.ItemArray[1].ToString() +
                                               rowX.ItemArray[2].ToString() +
                                               rowX.ItemArray[3].ToString() +
@@ -1050,7 +1050,7 @@ namespace WinCloudMusic
                                               rowX.ItemArray[12].ToString() +
                                               rowX.ItemArray[13].ToString() +
                                               rowX.ItemArray[14].ToString() +
-                                              rowX.ItemArray[15].ToString());
+                                              rowX.ItemArray[15].ToString() + "\r\n");
 
                     downloadIndex++;
                     progressBar1.Value = downloadIndex * 100 / ieQueryCount;
