@@ -663,7 +663,7 @@ namespace WinCloudMusic
 					{
 						GetDisk();
 					}
-					if (dicDisk[frmMain.strLocalSongDownLoadPath.Substring(0,3)]/1024/1024/1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
 					{
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
@@ -675,7 +675,7 @@ namespace WinCloudMusic
 						MessageBox.Show("D盘容量不足2G，请及时清除数据，否则无法继续下载歌曲！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						bl_DiskCheck = false;
                     }
-                    if (dicDisk[frmMain.strCurrentSongPath.Substring(0, 3)] / 1024 / 1024 / 1024 <= 2)
+                    if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
 					{
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
@@ -715,12 +715,12 @@ namespace WinCloudMusic
 					{
 						GetDisk();
 					}
-					if (dicDisk[frmMain.strLocalSongDownLoadPath.Substring(0, 3)]/1024/1024/1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
 					{
 						MessageBox.Show("D盘容量小于2G,请及时清除数据，否则无法继续下载歌曲！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					if (dicDisk[frmMain.strCurrentSongPath.Substring(0, 3)] / 1024 / 1024 / 1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
 					{
 						MessageBox.Show("当前的加歌歌库盘容量小于2G，请重新设定一个加歌歌库盘！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
@@ -750,7 +750,7 @@ namespace WinCloudMusic
 						this.dgvMain.CurrentRow.Cells[16].Value = "已经加入";
 						//记录需要下载的歌曲
 						StreamWriter unloadSongNo = new StreamWriter(strLocalSongDownLoadPath + "\\song_u.txt", true, Encoding.Default);
-						unloadSongNo.WriteLine(songNo);
+						unloadSongNo.Write(songNo + "\r\n");
 						unloadSongNo.Close();
                         int_Count++;
 					}
@@ -799,7 +799,7 @@ namespace WinCloudMusic
 								this.dgvUnload.Rows.Add(new string[]{strSongNo,songName, singer, "未下载"});
 								//记录需要下载的歌曲
 								StreamWriter unloadSongNo = new StreamWriter(strLocalSongDownLoadPath + "\\song_u.txt", true, Encoding.Default);
-								unloadSongNo.WriteLine(strSongNo);
+								unloadSongNo.Write(strSongNo + "\r\n");
 								unloadSongNo.Close();
 							}
                             int_Count++;
