@@ -33,6 +33,7 @@ namespace WinCloudMusic.Tests
         public App(params string[] settings)
         {
             Directory.CreateDirectory(Path.Combine(Work, "D:", "home", "vod"));
+            Directory.CreateDirectory(Path.Combine(Work, "D:", "CloudSong"));
             File.Copy(Path.Combine(Root, "stubs", "song_8.txt"), Vod("song_8.txt"));
             Environment.CurrentDirectory = Work;
             XmlDocument xml = new XmlDocument();
@@ -47,10 +48,12 @@ namespace WinCloudMusic.Tests
         public string Down(string name) { return Path.Combine(Work, "D:", "CloudSong", name); }
         public string Lib(string path) { return Path.Combine(Work, "D:", "Song" + path); }
 
-        /// <summary>What a login the server accepts leaves behind: the dongle number, then the window closes.</summary>
+        /// <summary>What a login the server accepts leaves behind: the dongle and its account, then the window closes.</summary>
         public static void Login(frmInit init)
         {
             init.strDogNo = "10001";
+            init.strDogUser = "admin";
+            init.strDogPass = "123456";
             init.Close();
         }
 
@@ -82,7 +85,7 @@ namespace WinCloudMusic.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(120)))
+            if (!thread.Join(TimeSpan.FromSeconds(30)))
                 throw new TimeoutException("the UI thread did not finish");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -91,6 +94,7 @@ namespace WinCloudMusic.Tests
         private void Tick(object sender, EventArgs e)
         {
             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+            if (Environment.GetEnvironmentVariable("WCM_DEBUG") != null) Console.WriteLine("tick " + string.Join(",", forms.Select(f => f.GetType().Name + (f.Visible ? "+" : "-"))));
             foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None))
             {
                 Messages.Add((string)Get(box, "msgbox_text"));
@@ -102,7 +106,8 @@ namespace WinCloudMusic.Tests
                 Action<Form> handler;
                 if (form.Visible && handlers.TryGetValue(form.GetType(), out handler) && handled.Add(form))
                 {
-                    handler(form);
+                    // after this tick, so that the timer goes on answering the boxes the handler opens
+                    form.BeginInvoke((Action)(() => handler(form)));
                     return;
                 }
             }
