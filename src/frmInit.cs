@@ -1064,11 +1064,7 @@ namespace WinCloudMusic
                 if (sbDownloadSong.Length > 0)
                 {
                     //新建文件
-                    StreamWriter writer;
-                    writer = new System.IO.StreamWriter(strLocalSongDownLoadPath + @"\song_c.txt", false, Encoding.Default);
-                    writer.Write(sbDownloadSong.ToString());
-                    writer.Close();
-                    writer = null;
+                    File.WriteAllBytes(strLocalSongDownLoadPath + @"\song_c.txt", Encoding.Default.GetBytes(sbDownloadSong.ToString()));
                 }
 
                 this.Close();

@@ -749,9 +749,7 @@ namespace WinCloudMusic
 						this.dgvUnload.Rows.Add(new string[]{songNo,songName, singer, "未下载"});
 						this.dgvMain.CurrentRow.Cells[16].Value = "已经加入";
 						//记录需要下载的歌曲
-						StreamWriter unloadSongNo = new StreamWriter(strLocalSongDownLoadPath + "\\song_u.txt", true, Encoding.Default);
-						unloadSongNo.Write(songNo + "\r\n");
-						unloadSongNo.Close();
+						File.AppendAllText(strLocalSongDownLoadPath + "\\song_u.txt", songNo + "\r\n");
                         int_Count++;
 					}
 					else
@@ -798,9 +796,7 @@ namespace WinCloudMusic
 								dicDownSong.Add(strSongNo, songName);
 								this.dgvUnload.Rows.Add(new string[]{strSongNo,songName, singer, "未下载"});
 								//记录需要下载的歌曲
-								StreamWriter unloadSongNo = new StreamWriter(strLocalSongDownLoadPath + "\\song_u.txt", true, Encoding.Default);
-								unloadSongNo.Write(strSongNo + "\r\n");
-								unloadSongNo.Close();
+								File.AppendAllText(strLocalSongDownLoadPath + "\\song_u.txt", strSongNo + "\r\n");
 							}
                             int_Count++;
                             if (int_Count >= 500)
