@@ -58,7 +58,8 @@ namespace CloudServer
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath;
-            Console.WriteLine(request.HttpMethod + " " + request.Url.Host + path);
+            string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd().Trim();
+            Console.WriteLine(request.HttpMethod + " " + request.Url.Host + path + " " + body);
             if (request.Url.Host == "myip.ipip.net")
             {
                 Reply(context, "当前 IP：" + request.RemoteEndPoint.Address + "  来自于：本机");
@@ -69,7 +70,7 @@ namespace CloudServer
                 ServeFile(context, path);
                 return;
             }
-            Dictionary<string, string> form = ReadForm(request);
+            Dictionary<string, string> form = ReadForm(body);
             string host = "http://" + request.Url.Host;
             switch (path)
             {
@@ -215,10 +216,9 @@ namespace CloudServer
             context.Response.OutputStream.Write(bytes, (int)offset, (int)(bytes.Length - offset));
         }
 
-        private static Dictionary<string, string> ReadForm(HttpListenerRequest request)
+        private static Dictionary<string, string> ReadForm(string body)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
-            string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd().Trim();
             foreach (string pair in body.Split('&'))
             {
                 int index = pair.IndexOf('=');
