@@ -2247,7 +2247,7 @@ namespace WinCloudMusic
 				int a=0;
 				a=e.RowIndex+1;
 				string i=a.ToString();
-				e.Graphics.DrawString(i, e.InheritedRowStyle.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvMain.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
 			}
 			catch(Exception r)
 			{
@@ -2293,7 +2293,7 @@ namespace WinCloudMusic
 				int a=0;
 				a=e.RowIndex+1;
 				string i=a.ToString();
-				e.Graphics.DrawString(i, e.InheritedRowStyle.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvUnload.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
 			}
 			catch(Exception r)
 			{
