@@ -98,6 +98,7 @@ namespace WinCloudMusic.Tests
             foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None))
             {
                 Messages.Add((string)Get(box, "msgbox_text"));
+                if (Environment.GetEnvironmentVariable("WCM_DEBUG") != null) Console.WriteLine("box " + Messages.Last());
                 box.DialogResult = (MessageBoxButtons)Get(box, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
                 return;
             }
@@ -114,13 +115,35 @@ namespace WinCloudMusic.Tests
         }
 
         /// <summary>frmMain as the program starts it: the login window first, then the main window shown.</summary>
-        public frmMain Main()
+        public frmMain Main(Action<frmMain> beforeShow = null)
         {
             frmMain main = new frmMain();
             mains.Add(main);
+            if (beforeShow != null)
+                beforeShow(main);
             main.Show();
             Application.DoEvents();
             return main;
+        }
+
+        /// <summary>The download thread idles, as while paused, with the connection a first download leaves.</summary>
+        public static void Hold(frmMain main)
+        {
+            Set(main, "mainSocket", new TcpSend(frmMain.strServer, 80));
+            Set(main, "bl_RunDownLoadSong", false);
+        }
+
+        /// <summary>The lists a sync leaves in the download folder: the server's songs not held locally, and its new songs.</summary>
+        public void Lists()
+        {
+            string files = Path.Combine(Root, "stubs", "CloudServer", "data", "files");
+            byte[] all = File.ReadAllBytes(Path.Combine(files, "song_t.txt"));
+            string local = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Vod("song_8.txt")));
+            using (FileStream list = File.Create(Down("song_c.txt")))
+                for (int i = 0; i < all.Length; i += 173)
+                    if (!local.Contains(System.Text.Encoding.ASCII.GetString(all, i, 8)))
+                        list.Write(all, i, 173);
+            File.Copy(Path.Combine(files, "song_n.txt"), Down("song_n.txt"));
         }
 
         /// <summary>Pumps the UI thread until the condition holds.</summary>
