@@ -1614,15 +1614,11 @@ namespace WinCloudMusic
 											+ dtr.SongSpell + dtr.MP3Doc + dtr.MaxVolume + dtr.IsExistsSongDoc + dtr.PictureType + "\r\n";
 										if (dtr.SongType == "h")
 										{
-											StreamWriter _song8 = new StreamWriter(@"D:\home\vod\" + "songhd_8.txt", true, Encoding.Default);
-											_song8.Write(str);
-											_song8.Close();
+											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "songhd_8.txt", FileMode.Append)) _song8.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
 										}
 										else
 										{
-											StreamWriter _song8 = new StreamWriter(@"D:\home\vod\" + "song_8.txt", true, Encoding.Default);
-											_song8.Write(str);
-											_song8.Close();
+											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "song_8.txt", FileMode.Append)) _song8.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
 										}
 										StreamWriter _newSong8 = new StreamWriter(@"D:\home\vod\new_add_song_8.txt", true, Encoding.Default);
 										_newSong8.WriteLine(dtr.Number);
@@ -1633,9 +1629,7 @@ namespace WinCloudMusic
 										downSongNo.Close();
 										try
 										{
-											StreamWriter CloudSong = new StreamWriter(@"D:\home\vod\" + "songCloud.txt", true, Encoding.Default);
-											CloudSong.Write(str);
-											CloudSong.Close();
+											using (FileStream CloudSong = new FileStream(@"D:\home\vod\" + "songCloud.txt", FileMode.Append)) CloudSong.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
 
 											if (udpSocket == null)
 											{
