@@ -5,7 +5,7 @@
 //   dogusers.txt   dongle accounts: dongle, account, password, name, phone, address (tab separated)
 //   files/         what GET serves: the song lists, the upgrade package, songs/<number>.<ext>
 // The login (WCheckUserLogin) is the licence check and always refuses: code 3.
-// Usage: mono CloudServer.exe [dataFolder] [port]
+// Usage: mono CloudServer.exe [dataFolder] [port] [bytesPerSecond: files are sent no faster, as on a slow link]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,12 +13,14 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 
 namespace CloudServer
 {
     public static class Program
     {
         private static string dataPath;
+        private static int bytesPerSecond;
         private static readonly Dictionary<string, string[]> dogUsers = new Dictionary<string, string[]>();
         private static readonly List<string> guestMessages = new List<string>();
 
@@ -26,6 +28,7 @@ namespace CloudServer
         {
             dataPath = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data"));
             int port = args.Length > 1 ? int.Parse(args[1]) : 80;
+            bytesPerSecond = args.Length > 2 ? int.Parse(args[2]) : 0;
             foreach (string line in File.ReadAllLines(Path.Combine(dataPath, "dogusers.txt")))
             {
                 string[] user = line.Split('\t');
@@ -59,7 +62,7 @@ namespace CloudServer
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath;
             string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd().Trim();
-            Console.WriteLine(request.HttpMethod + " " + request.Url.Host + path + " " + body);
+            Console.WriteLine(request.HttpMethod + " " + request.Url.Host + path + " " + body + request.Headers["Range"]);
             if (request.Url.Host == "myip.ipip.net")
             {
                 Reply(context, "当前 IP：" + request.RemoteEndPoint.Address + "  来自于：本机");
@@ -213,7 +216,12 @@ namespace CloudServer
                 context.Response.AddHeader("Content-Range", "bytes " + offset + "-" + (bytes.Length - 1) + "/" + bytes.Length);
             }
             context.Response.ContentLength64 = bytes.Length - offset;
-            context.Response.OutputStream.Write(bytes, (int)offset, (int)(bytes.Length - offset));
+            for (int sent = (int)offset; sent < bytes.Length; sent += 65536)
+            {
+                context.Response.OutputStream.Write(bytes, sent, Math.Min(65536, bytes.Length - sent));
+                if (bytesPerSecond > 0)
+                    Thread.Sleep(65536 * 1000 / bytesPerSecond);
+            }
         }
 
         private static Dictionary<string, string> ReadForm(string body)
