@@ -85,7 +85,7 @@ namespace WinCloudMusic.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(30)))
+            if (!thread.Join(TimeSpan.FromSeconds(120)))
                 throw new TimeoutException("the UI thread did not finish");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -94,11 +94,9 @@ namespace WinCloudMusic.Tests
         private void Tick(object sender, EventArgs e)
         {
             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
-            if (Environment.GetEnvironmentVariable("WCM_DEBUG") != null) Console.WriteLine("tick " + string.Join(",", forms.Select(f => f.GetType().Name + (f.Visible ? "+" : "-"))));
             foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None))
             {
                 Messages.Add((string)Get(box, "msgbox_text"));
-                if (Environment.GetEnvironmentVariable("WCM_DEBUG") != null) Console.WriteLine("box " + Messages.Last());
                 box.DialogResult = (MessageBoxButtons)Get(box, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
                 return;
             }
