@@ -1612,13 +1612,14 @@ namespace WinCloudMusic
 										string str = dtr.Number + dtr.SongType + dtr.Language + dtr.SongName + dtr.Singer
 											+ dtr.Area + dtr.SingerSpell + dtr.WordCount + dtr.Tone + dtr.Dance + dtr.Category
 											+ dtr.SongSpell + dtr.MP3Doc + dtr.MaxVolume + dtr.IsExistsSongDoc + dtr.PictureType + "\r\n";
+										byte[] record = Encoding.Default.GetBytes(str);
 										if (dtr.SongType == "h")
 										{
-											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "songhd_8.txt", FileMode.Append)) _song8.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
+											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "songhd_8.txt", FileMode.Append)) _song8.Write(record, 0, record.Length);
 										}
 										else
 										{
-											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "song_8.txt", FileMode.Append)) _song8.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
+											using (FileStream _song8 = new FileStream(@"D:\home\vod\" + "song_8.txt", FileMode.Append)) _song8.Write(record, 0, record.Length);
 										}
 										StreamWriter _newSong8 = new StreamWriter(@"D:\home\vod\new_add_song_8.txt", true, Encoding.Default);
 										_newSong8.WriteLine(dtr.Number);
@@ -1629,7 +1630,7 @@ namespace WinCloudMusic
 										downSongNo.Close();
 										try
 										{
-											using (FileStream CloudSong = new FileStream(@"D:\home\vod\" + "songCloud.txt", FileMode.Append)) CloudSong.Write(Encoding.Default.GetBytes(str), 0, Encoding.Default.GetByteCount(str));
+											using (FileStream CloudSong = new FileStream(@"D:\home\vod\" + "songCloud.txt", FileMode.Append)) CloudSong.Write(record, 0, record.Length);
 
 											if (udpSocket == null)
 											{
