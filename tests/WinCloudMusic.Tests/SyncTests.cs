@@ -167,7 +167,7 @@ namespace WinCloudMusic.Tests
                     new frmInit().ShowDialog();
                     Assert.Equal("1", App.Setting("IsRemember"));
                     Assert.Equal(SecurityText.EncryptDES("123456", "CHANGEME"), App.Setting("P_Cloud"));
-                    Assert.NotEqual("10001", App.Setting("U_Cloud"));
+                    Assert.Equal(SecurityText.EncryptDES("10001", "CHANGEME"), App.Setting("U_Cloud"));
 
                     string shown = null;
                     app.On<frmInit>(f =>
