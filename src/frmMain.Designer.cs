@@ -113,6 +113,7 @@ namespace WinCloudMusic
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.MenuItemShow_JieMian = new System.Windows.Forms.ToolStripMenuItem();
 			this.MenuItemExit = new System.Windows.Forms.ToolStripMenuItem();
+			this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.panelUpdate = new System.Windows.Forms.Panel();
 			this.label2 = new System.Windows.Forms.Label();
@@ -989,6 +990,13 @@ namespace WinCloudMusic
 			this.MenuItemExit.Text = "退出系统(&X)";
 			this.MenuItemExit.Click += new System.EventHandler(this.MenuItemExit_Click);
 			// 
+			// notifyIcon1
+			// 
+			this.notifyIcon1.ContextMenuStrip = this.contextMenuStrip1;
+			this.notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.notifyIcon1.Text = "云服务客户端";
+			this.notifyIcon1.Visible = true;
+			// 
 			// pictureBox1
 			// 
 			this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
@@ -1158,5 +1166,6 @@ namespace WinCloudMusic
 		private System.Windows.Forms.Panel panelUpdate;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.ProgressBar progressBar2;
+		private System.Windows.Forms.NotifyIcon notifyIcon1;
 	}
 }

@@ -322,5 +322,29 @@ namespace WinCloudMusic.Tests
                 });
             }
         }
+
+        [Fact]
+        public void TrayMenuShowsTheWindowAndAsksBeforeExit()
+        {
+            using (App app = new App("ReChkDogMode=1"))
+            {
+                app.Run(() =>
+                {
+                    app.Lists();
+                    frmMain main = app.Main(App.Hold);
+                    ContextMenuStrip menu = ((NotifyIcon)App.Get(main, "notifyIcon1")).ContextMenuStrip;
+
+                    main.WindowState = FormWindowState.Minimized;
+                    menu.Items[0].PerformClick();
+                    Assert.Equal(FormWindowState.Normal, main.WindowState);
+                    Assert.True(main.Visible);
+
+                    app.Answer = DialogResult.No;
+                    menu.Items[1].PerformClick();
+                    Assert.Equal("确定要退出本系统吗？", app.Messages.Last());
+                    Assert.True(main.Visible);
+                });
+            }
+        }
     }
 }
