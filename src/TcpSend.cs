@@ -78,7 +78,8 @@ namespace WinCloudMusic
 			bucket = string.Empty;
 			HasDoubleNetCard = _HasDoubleNetCard;
 			strNetCardIP2 = _strNetCardIP2;
-			local_ipEndPoint = new IPEndPoint(IPAddress.Parse(_strNetCardIP2), 0);
+			if (!string.IsNullOrEmpty(_strNetCardIP2))
+				local_ipEndPoint = new IPEndPoint(IPAddress.Parse(_strNetCardIP2), 0);
 		}
 
 
@@ -148,10 +149,7 @@ namespace WinCloudMusic
 		{
 			if (main_sock != null)  //套节字已经创建
 			{
-				if (main_sock.Connected)  //远程通讯连接成功后
-				{
-					main_sock.Close();  //关闭套节字
-				}
+				main_sock.Close();  //关闭套节字
 				main_sock = null;   //套节字资源清零
 				main_ipEndPoint = null;   //网络接口资源清零
 			}
@@ -172,6 +170,7 @@ namespace WinCloudMusic
 			{
 				if (main_sock.Connected)  //套节字已连接成功,则退出
 					return true;
+				main_sock.Close();  //关闭未连接成功的套节字
 			}
 			try
 			{
@@ -267,7 +266,7 @@ namespace WinCloudMusic
 			rawRequestData         +=  "Content-Length:{2}\r\n";  
 			rawRequestData         +=  "Connection:close\r\n\r\n";  
 			rawRequestData         +=  "{3}\r\n"; //参数在这里  
-			rawRequestData         =  string.Format(rawRequestData, urix.PathAndQuery, urix.Host, postString.Length, postString);  
+			rawRequestData         =  string.Format(rawRequestData, urix.PathAndQuery, urix.Host, Encoding.UTF8.GetByteCount(postString), postString);  
 			byte[] by = Encoding.UTF8.GetBytes(rawRequestData);  
 			//发送请求数据  
 			main_sock.Send(by, by.Length, SocketFlags.None);  
@@ -468,7 +467,17 @@ namespace WinCloudMusic
 				req.Method = "GET";  //采用GET请求方式
 				req.ProtocolVersion = new System.Version(1, 1);
 				req.AddRange((int)old_bytes_total);  //添加Byte数据流
-				HttpWebResponse response = req.GetResponse() as HttpWebResponse;  //取得请求反馈信息
+				HttpWebResponse response;
+				try
+				{
+					response = req.GetResponse() as HttpWebResponse;  //取得请求反馈信息
+				}
+				catch (Exception ex)
+				{
+					file.Close();
+					file = null;
+					throw new Exception(ex.Message);  //请求文件异常
+				}
 				if (response.ContentLength > 0)
 				{
 					intFileLength = response.ContentLength + old_bytes_total;  //得到文件总长度
@@ -505,6 +514,8 @@ namespace WinCloudMusic
 				}
 				catch (Exception ex)
 				{
+					if (file != null)
+						file.Close();
 					file = null;
 					throw new Exception(ex.Message);  //创建文件异常
 				}
@@ -523,6 +534,8 @@ namespace WinCloudMusic
 			{
 				file.Close();
 				file = null;
+				if (stream != null)
+					stream.Close();  //关闭请求反馈流
 				return 0;
 			}
 			try
@@ -558,6 +571,8 @@ namespace WinCloudMusic
 						file.Close();
 						file = null;
 					}
+					if (stream != null)
+						stream.Close();  //关闭请求反馈流
 				}
 				return read;
 			}
@@ -568,6 +583,8 @@ namespace WinCloudMusic
 					file.Close();
 					file = null;
 				}
+				if (stream != null)
+					stream.Close();  //关闭请求反馈流
 				return -1;
 			}
 		}

@@ -39,6 +39,10 @@ namespace WinCloudMusic
 		{
 			try
 			{
+                if (main_sock != null)
+                {
+                    main_sock.Close();
+                }
                 main_sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 if (HasDoubleNetCard)
                 {
@@ -58,7 +62,8 @@ namespace WinCloudMusic
 			{
 				if (main_sock != null)
 				{
-                    main_sock.Shutdown(SocketShutdown.Both);
+                    if (main_sock.Connected)
+                        main_sock.Shutdown(SocketShutdown.Both);
                     main_sock.Close();
                     main_sock = null;
 				}
@@ -69,7 +74,8 @@ namespace WinCloudMusic
 		{
 			if (main_sock != null)
 			{
-                main_sock.Shutdown(SocketShutdown.Both);
+                if (main_sock.Connected)
+                    main_sock.Shutdown(SocketShutdown.Both);
                 main_sock.Close();
                 main_sock = null;
 				local_ipEndPoint = null;

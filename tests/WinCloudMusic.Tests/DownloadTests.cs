@@ -81,6 +81,10 @@ namespace WinCloudMusic.Tests
                     IPEndPoint from = null;
                     boxes.Client.ReceiveTimeout = 5000;
                     Assert.Equal("9999#", Encoding.ASCII.GetString(boxes.Receive(ref from)));
+
+                    // a second network card set without an address: the broadcast fails quietly, the connection binds nothing
+                    new UdpSend(true, "").SendMessage();
+                    Assert.True(new TcpSend(frmMain.strServer, 80, true, "").Connect());
                 });
             }
         }
@@ -95,6 +99,9 @@ namespace WinCloudMusic.Tests
                     app.Lists();
                     byte[] song = File.ReadAllBytes(Song("10000006"));
                     File.WriteAllBytes(app.Down("10000006.mpg"), song.Take(1000).ToArray());
+                    // a resume the server answers with an error leaves the partial file free
+                    Assert.ThrowsAny<Exception>(() => new TcpSend("main.songhost.example", 80).OpenDownload("http://main.songhost.example/songs/99999999.mpg", app.Down("10000006.mpg"), true));
+                    File.Open(app.Down("10000006.mpg"), FileMode.Open).Close();
                     int requests = Cloud.Log.Count;
                     frmMain main = app.Main();
                     Add(main, "后来");
