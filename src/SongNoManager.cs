@@ -86,6 +86,8 @@ namespace WinCloudMusic
             lock (this)
             {
                 strCurNo = songNoArray.IndexOf(strCurSongNo);
+                if (strCurNo <= 1)  //不在列表中、正在下载或已在第二位
+                    return;
                 for (int i = strCurNo - 1; i >= 1; i--)
                 {
                     strTemp = songNoArray[i];

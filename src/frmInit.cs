@@ -181,7 +181,8 @@ namespace WinCloudMusic
 
                 #region 获取查询加密狗失败后，是否没有限制
 
-                xmlSelect = xmlSelect.NextSibling;//ReChkDogMode
+                if (xmlSelect != null)
+                    xmlSelect = xmlSelect.NextSibling;//ReChkDogMode
 
                 if (xmlSelect != null)
                 {
@@ -294,7 +295,8 @@ namespace WinCloudMusic
 
                 #region 获取查询加密狗失败后，是否没有限制
 
-                xmlSelect = xmlSelect.NextSibling;//ReChkDogMode
+                if (xmlSelect != null)
+                    xmlSelect = xmlSelect.NextSibling;//ReChkDogMode
 
                 if (xmlSelect != null)
                 {

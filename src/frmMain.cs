@@ -633,18 +633,16 @@ namespace WinCloudMusic
 		//获取当前驱动器的信息
 		private Dictionary<string, long> GetDisk()
 		{
-			if (dicDisk == null)
+			Dictionary<string, long> disks = new Dictionary<string, long>();	//每次重新读取剩余容量
+			DriveInfo[] di = DriveInfo.GetDrives();
+			foreach (DriveInfo d in di)
 			{
-				dicDisk = new Dictionary<string, long>();
-				DriveInfo[] di = DriveInfo.GetDrives();
-				foreach (DriveInfo d in di)
+				if (d.DriveType == DriveType.Fixed)
 				{
-					if (d.DriveType == DriveType.Fixed)
-					{
-                        dicDisk.Add(d.Name, d.AvailableFreeSpace);
-					}
+					disks.Add(d.Name, d.AvailableFreeSpace);
 				}
 			}
+			dicDisk = disks;
 			return dicDisk;
 		}
 		//检测下载盘和歌库盘的剩余容量是否大于2G
@@ -668,7 +666,7 @@ namespace WinCloudMusic
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
 							enumDownLoadState = EnumDownLoadState.Pasuse;
-							btnPauseOrPlay.Image = Resources.PlayHS;
+							this.Invoke(new MethodInvoker(delegate { btnPauseOrPlay.Image = Resources.PlayHS; }));
 							this.mainSocket.bl_CancelDownLoad = true;
 							this.bl_RunDownLoadSong = false;
 						}
@@ -680,7 +678,7 @@ namespace WinCloudMusic
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
 							enumDownLoadState = EnumDownLoadState.Pasuse;
-							btnPauseOrPlay.Image = Resources.PlayHS;
+							this.Invoke(new MethodInvoker(delegate { btnPauseOrPlay.Image = Resources.PlayHS; }));
 							this.mainSocket.bl_CancelDownLoad = true;
 							this.bl_RunDownLoadSong = false;
 						}
@@ -688,6 +686,7 @@ namespace WinCloudMusic
 						bl_DiskCheck = false;
                     }
 					Thread.Sleep(30000);
+					GetDisk();	//下次检测前重新读取剩余容量
 				}
 			}
 			catch
@@ -1703,11 +1702,11 @@ namespace WinCloudMusic
 											f.Attributes = (FileAttributes)((int)f.Attributes&~(int)FileAttributes.ReadOnly&~(int)FileAttributes.Hidden);
 										}
 	
-										this.dsSong1.dtSong.Rows.Remove(this.dsSong1.dtSong.FindByNumber(songNo));
+										this.Invoke(new MethodInvoker(delegate { this.dsSong1.dtSong.Rows.Remove(this.dsSong1.dtSong.FindByNumber(songNo)); }));
 									}
 									if (dicDownSong.ContainsKey(songNo))
 									{
-										dicDownSong.Remove(songNo);
+										this.Invoke(new MethodInvoker(delegate { dicDownSong.Remove(songNo); }));
 									}
 									if (dicDownSongHistory == null)
 									{
@@ -1721,6 +1720,8 @@ namespace WinCloudMusic
 									UpdateProgressBar_Zero();
 									//移除该歌曲编号
 									songNoManager.RemoveSongNo(songNo);
+									//已加入下载的总数减一
+									this.Invoke(new MethodInvoker(delegate { if (int_Count > 0) int_Count--; }));
 									has_downloadtime = 0;
 								}
 								else
@@ -1791,10 +1792,13 @@ namespace WinCloudMusic
 					Thread.Sleep(30);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				if (downloadThread.ThreadState == System.Threading.ThreadState.Aborted || downloadThread.ThreadState == System.Threading.ThreadState.Stopped)
+				//重新开启下载歌曲的线程(线程被终止时除外)
+				if (!(ex is ThreadAbortException))
 				{
+					downloadThread = new Thread(new ThreadStart(RunDownLoadSong));
+					downloadThread.IsBackground = true;
 					downloadThread.Start();
 				}
 			}
@@ -2243,6 +2247,7 @@ namespace WinCloudMusic
 				a=e.RowIndex+1;
 				string i=a.ToString();
 				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvMain.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				bb.Dispose();
 			}
 			catch(Exception r)
 			{
@@ -2289,6 +2294,7 @@ namespace WinCloudMusic
 				a=e.RowIndex+1;
 				string i=a.ToString();
 				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvUnload.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				bb.Dispose();
 			}
 			catch(Exception r)
 			{
@@ -2811,9 +2817,9 @@ namespace WinCloudMusic
 					{
 						if (MessageBox.Show("你现在要进行软件升级吗？", "询问",MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 						{
+							UPDATESocket.Disconnect();
 							return;
 						}
-						this.strSoftVer = strVerNo;
 					}
 					else
 					{
@@ -2880,10 +2886,16 @@ namespace WinCloudMusic
 							Environment.Exit(0);
 						}
 					}
+					else
+					{
+						MessageBox.Show("下载软件最新版本中断，请检查网络连接异常!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						return;
+					}
 					
 					
 					if (MessageBox.Show("已经下载完毕，云服务客户端必须退出才能完成更新,是否继续操作？", "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
+						this.strSoftVer = strVerNo;
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.Load(Application.StartupPath + "\\XMLSelectDisk.xml");
 						XmlNode node = xmlDoc.SelectSingleNode("config//softVer");

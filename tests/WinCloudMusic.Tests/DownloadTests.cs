@@ -104,10 +104,16 @@ namespace WinCloudMusic.Tests
                     File.Open(app.Down("10000006.mpg"), FileMode.Open).Close();
                     int requests = Cloud.Log.Count;
                     frmMain main = app.Main();
+                    App.Set(main, "int_Count", 499);
                     Add(main, "后来");
                     App.Wait(() => Queue(main).Rows.Count == 0);
                     Assert.Equal(song, File.ReadAllBytes(app.Lib(@"\10\00\00\10000006.mpg")));
                     Assert.Contains(Cloud.Since(requests), l => l.StartsWith("GET main.songhost.example/songs/10000006.mpg") && l.EndsWith("bytes=1000-"));
+
+                    // the finished song gave back its place among the 500
+                    Add(main, "光辉岁月");
+                    Assert.DoesNotContain("下载任务已满(500首)，请下载完成后再重新添加下载任务！", app.Messages);
+                    App.Wait(() => Queue(main).Rows.Count == 0);
                 });
             }
         }
@@ -176,6 +182,21 @@ namespace WinCloudMusic.Tests
         }
 
         [Fact]
+        public void FreeSpaceIsReadAgainForTheNextCheck()
+        {
+            using (App app = new App("ReChkDogMode=1"))
+            {
+                app.Run(() =>
+                {
+                    app.Lists();
+                    frmMain main = app.Main(m => App.Set(m, "dicDisk", new Dictionary<string, long> { { "/", long.MaxValue } }));
+                    // the check 30 s later sees what the disk has now, not what it had at the first
+                    App.Wait(() => ((Dictionary<string, long>)App.Get(main, "dicDisk"))["/"] < long.MaxValue, 40);
+                });
+            }
+        }
+
+        [Fact]
         public void UpdateIsDownloadedWhenTheVersionsDiffer()
         {
             using (App app = new App("ReChkDogMode=1", "softVer=2"))
@@ -192,7 +213,14 @@ namespace WinCloudMusic.Tests
                     Assert.Equal("你现在要进行软件升级吗？", app.Messages.Last());
                     Assert.False(Directory.Exists(app.Down("softwareUpdate")));
 
+                    // no link to the package: the user is told, nothing is applied, and the next try asks again
+                    string package = Path.Combine(Cloud.Data, "files", "WinCloudMusic.exe.zip");
+                    File.Move(package, package + ".away");
                     app.Answer = DialogResult.Yes;
+                    App.Click(main, "toolStripBtnUpdateSystem");
+                    File.Move(package + ".away", package);
+                    Assert.Equal("下载软件最新版本中断，请检查网络连接异常!", app.Messages.Last());
+
                     App.Click(main, "toolStripBtnUpdateSystem");
                     Assert.Equal("已经下载完毕，云服务客户端必须退出才能完成更新,是否继续操作？", app.Messages.Last());
                     Assert.Equal(File.ReadAllBytes(Path.Combine(Cloud.Data, "files", "WinCloudMusic.exe.zip")), File.ReadAllBytes(app.Down(@"softwareUpdate\WinCloudMusic.exe.zip")));

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace WinCloudMusic.Tests
@@ -30,6 +31,18 @@ namespace WinCloudMusic.Tests
                     App.Click(init, "btnOk");
                     Assert.Equal(new[] { "请输入用户名!", "请输入密码!", "没有检测到加密狗，请插入加密狗!" }, app.Messages.GetRange(1, 3));
                     Assert.True(init.Visible);
+                    init.Dispose();
+
+                    // an older settings file ends at IsSystemSet: the window loads all the same
+                    XmlDocument xml = new XmlDocument();
+                    xml.Load(App.SettingsPath);
+                    foreach (string name in new[] { "ReLoadTxtWhenLaunch", "ReChkDogMode" })
+                        xml.DocumentElement.RemoveChild(xml.SelectSingleNode("config/" + name));
+                    xml.Save(App.SettingsPath);
+                    init = new frmInit();
+                    init.Show();
+                    App.Wait(() => app.Messages.Count == 5);
+                    Assert.Equal(app.Messages[0], app.Messages[4]);
                     init.Dispose();
                 });
             }

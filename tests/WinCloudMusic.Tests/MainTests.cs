@@ -276,6 +276,11 @@ namespace WinCloudMusic.Tests
                     App.Click(main, "btnSecond");
                     Assert.Equal(new[] { n[0], n[3], n[1] }, Column(queue, 0));
                     Assert.Equal(new[] { n[0], n[3], n[1] }, order());
+                    // the song being downloaded, or one not queued, keeps the order as it is
+                    SongNoManager manager = (SongNoManager)App.Get(main, "songNoManager");
+                    manager.YouXian(n[0]);
+                    manager.YouXian("99999999");
+                    Assert.Equal(new[] { n[0], n[3], n[1] }, order());
 
                     app.Answer = DialogResult.No;
                     App.Click(main, "btnDeleteAll");
