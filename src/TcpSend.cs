@@ -323,7 +323,7 @@ namespace WinCloudMusic
 				{
 					using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream(), encoding))
 					{
-						strResult = reader.ReadToEnd().ToString();
+						strResult = reader.ReadToEnd();
 					}
 				}
 				if (req != null)

@@ -172,8 +172,8 @@ namespace WinCloudMusic
 
                         if (Is_ReLoadTxt)
                         {//每次启动都重新加载歌单
-                            strCurrentSongTextVer = 0.ToString();
-                            strNewSongTxtVer = 0.ToString();
+                            strCurrentSongTextVer = "0";
+                            strNewSongTxtVer = "0";
                         }
                     }
                 }
@@ -286,8 +286,8 @@ namespace WinCloudMusic
 
                         if (Is_ReLoadTxt)
                         {//每次启动都重新加载歌单
-                            strCurrentSongTextVer = 0.ToString();
-                            strNewSongTxtVer = 0.ToString();
+                            strCurrentSongTextVer = "0";
+                            strNewSongTxtVer = "0";
                         }
                     }
                 }

@@ -1688,18 +1688,18 @@ namespace WinCloudMusic
 											}
 										}                                      
 										//再判断下载到歌库的歌曲是否已经存在，如存在就删除，如不存在直接移动
-										if (File.Exists(@strpathLevel4))
+										if (File.Exists(strpathLevel4))
 										{
-											File.Delete(@strpathLevel4);
-											File.Move(@path, @strpathLevel4);
-											FileInfo f = new FileInfo(@strpathLevel4);
-											f.Attributes = (FileAttributes)((int)f.Attributes&~(int)FileAttributes.ReadOnly&~(int)FileAttributes.Hidden);
+											File.Delete(strpathLevel4);
+											File.Move(path, strpathLevel4);
+											FileInfo f = new FileInfo(strpathLevel4);
+											f.Attributes = f.Attributes & ~FileAttributes.ReadOnly & ~FileAttributes.Hidden;
 										}
 										else
 										{
-											File.Move(@path, @strpathLevel4);
-											FileInfo f = new FileInfo(@strpathLevel4);
-											f.Attributes = (FileAttributes)((int)f.Attributes&~(int)FileAttributes.ReadOnly&~(int)FileAttributes.Hidden);
+											File.Move(path, strpathLevel4);
+											FileInfo f = new FileInfo(strpathLevel4);
+											f.Attributes = f.Attributes & ~FileAttributes.ReadOnly & ~FileAttributes.Hidden;
 										}
 	
 										this.Invoke(new MethodInvoker(delegate { this.dsSong1.dtSong.Rows.Remove(this.dsSong1.dtSong.FindByNumber(songNo)); }));
@@ -1950,18 +1950,18 @@ namespace WinCloudMusic
 				}
 				
 				//再判断下载到歌库的歌曲是否已经存在，如存在就删除，如不存在直接移动
-				if (File.Exists(@songLibrarySongPath))
+				if (File.Exists(songLibrarySongPath))
 				{
-					File.Delete(@songLibrarySongPath);
-					File.Move(@strFileName, @songLibrarySongPath);
-					FileInfo f = new FileInfo(@songLibrarySongPath);
-					f.Attributes = (FileAttributes)((int)f.Attributes&~(int)FileAttributes.ReadOnly&~(int)FileAttributes.Hidden);
+					File.Delete(songLibrarySongPath);
+					File.Move(strFileName, songLibrarySongPath);
+					FileInfo f = new FileInfo(songLibrarySongPath);
+					f.Attributes = f.Attributes & ~FileAttributes.ReadOnly & ~FileAttributes.Hidden;
 				}
 				else
 				{
-					File.Move(@strFileName, @songLibrarySongPath);
-					FileInfo f = new FileInfo(@songLibrarySongPath);
-					f.Attributes = (FileAttributes)((int)f.Attributes&~(int)FileAttributes.ReadOnly&~(int)FileAttributes.Hidden);
+					File.Move(strFileName, songLibrarySongPath);
+					FileInfo f = new FileInfo(songLibrarySongPath);
+					f.Attributes = f.Attributes & ~FileAttributes.ReadOnly & ~FileAttributes.Hidden;
 				}
 				this.dsSong1.dtSong.Rows.Remove(this.dsSong1.dtSong.FindByNumber(strSongNo));
 			}
@@ -2261,9 +2261,8 @@ namespace WinCloudMusic
 			if (chkSelect.Checked)
 			{
 				//全选
-				foreach (object obj in dgvMain.Rows)
+				foreach (DataGridViewRow dr in dgvMain.Rows)
 				{
-					DataGridViewRow dr = (DataGridViewRow)obj;
 					if (!bool.Parse(dr.Cells[17].Value.ToString()))
 					{
 						dr.Cells[17].Value = "true";
@@ -2273,9 +2272,8 @@ namespace WinCloudMusic
 			else
 			{
 				//全不选
-				foreach (object obj in dgvMain.Rows)
+				foreach (DataGridViewRow dr in dgvMain.Rows)
 				{
-					DataGridViewRow dr = (DataGridViewRow)obj;
 					if (bool.Parse(dr.Cells[17].Value.ToString()))
 					{
 						dr.Cells[17].Value = "false";
@@ -2525,9 +2523,8 @@ namespace WinCloudMusic
 							if (this.tvView.SelectedNode.Nodes.Count <= 0)
 							{
 								this.tvView.BeginUpdate();
-								foreach (Object ai in dv)
+								foreach (DataRowView rowView in dv)
 								{
-									DataRowView rowView = (DataRowView)ai;
 									string str = rowView.Row.ItemArray[4].ToString().Trim();
 									if (!string.IsNullOrEmpty(str))
 									{
@@ -2549,9 +2546,8 @@ namespace WinCloudMusic
 								dv = new DataView(dsSong1.dtSong);
 								dv.RowFilter = "Area in(1,2,3,4,5,6)";
 								dv.Sort = "SingerSpell";
-								foreach (Object ai in dv)
+								foreach (DataRowView rowView in dv)
 								{
-									DataRowView rowView = (DataRowView)ai;
 									string strKey = rowView.Row.ItemArray[0].ToString();
 									string str = rowView.Row.ItemArray[4].ToString().Trim();
 									if (!string.IsNullOrEmpty(str))
@@ -2565,9 +2561,8 @@ namespace WinCloudMusic
 								
 								dv.RowFilter = "Area in(7,8,9)";
 								dv.Sort = "SingerSpell";
-								foreach (Object ai in dv)
+								foreach (DataRowView rowView in dv)
 								{
-									DataRowView rowView = (DataRowView)ai;
 									string strKey = rowView.Row.ItemArray[0].ToString();
 									string str = rowView.Row.ItemArray[4].ToString().Trim();
 									if (!string.IsNullOrEmpty(str))
@@ -2731,7 +2726,7 @@ namespace WinCloudMusic
 			{
 				MessageBox.Show("请输入要跳转的页数!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
-			else if (!IsShuZi(txtPageIndex.Text.ToString()))
+			else if (!IsShuZi(txtPageIndex.Text))
 			{
 				MessageBox.Show("页数只能输入正数,且不能超过最大页数!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -2746,7 +2741,7 @@ namespace WinCloudMusic
 				try
 				{
 					int a = 1;
-					int.TryParse(txtPageIndex.Text.ToString(), out a);
+					int.TryParse(txtPageIndex.Text, out a);
 					if (a > pageCount)
 					{
 						if (!btnNext.Enabled)
