@@ -652,7 +652,7 @@ namespace WinCloudMusic
 			{
 				while (bl_DiskCheck)
 				{
-					if (string.IsNullOrEmpty(frmMain.strCurrentSongPath))
+					if (string.IsNullOrEmpty(strCurrentSongPath))
 					{
 						MessageBox.Show("没有找到歌库盘，请确认！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						bl_DiskCheck = false;
@@ -661,7 +661,7 @@ namespace WinCloudMusic
 					{
 						GetDisk();
 					}
-					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
 					{
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
@@ -673,7 +673,7 @@ namespace WinCloudMusic
 						MessageBox.Show("D盘容量不足2G，请及时清除数据，否则无法继续下载歌曲！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						bl_DiskCheck = false;
                     }
-                    if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
+                    if (dicDisk[Path.GetPathRoot(Path.GetFullPath(strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
 					{
 						if (enumDownLoadState == EnumDownLoadState.Play)
 						{
@@ -697,7 +697,7 @@ namespace WinCloudMusic
 		{
 			try
 			{
-				if (string.IsNullOrEmpty(frmMain.strCurrentSongPath))
+				if (string.IsNullOrEmpty(strCurrentSongPath))
 				{
 					MessageBox.Show("没有找到歌库盘，请确认！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
@@ -714,12 +714,12 @@ namespace WinCloudMusic
 					{
 						GetDisk();
 					}
-					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(strLocalSongDownLoadPath))]/1024/1024/1024 <= 2)
 					{
 						MessageBox.Show("D盘容量小于2G,请及时清除数据，否则无法继续下载歌曲！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(frmMain.strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
+					if (dicDisk[Path.GetPathRoot(Path.GetFullPath(strCurrentSongPath))] / 1024 / 1024 / 1024 <= 2)
 					{
 						MessageBox.Show("当前的加歌歌库盘容量小于2G，请重新设定一个加歌歌库盘！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
@@ -1423,18 +1423,18 @@ namespace WinCloudMusic
 					{
 						string songName = string.Empty, songNo = string.Empty;
 						
-						frmMain.SetLableTextDel setDtrTextDel = null;	//委托setDtrTextDel,该委托指向匿名方法
-						frmMain.SetProgressBarDel setProgressBarDel = null;	//委托setProgressBarDel,该委托指向匿名方法
-						frmMain.SetLableTextDel setSpeedTextDel = null; 	//委托setSpeedTextDel,该委托指向匿名方法
+						SetLableTextDel setDtrTextDel = null;	//委托setDtrTextDel,该委托指向匿名方法
+						SetProgressBarDel setProgressBarDel = null;	//委托setProgressBarDel,该委托指向匿名方法
+						SetLableTextDel setSpeedTextDel = null; 	//委托setSpeedTextDel,该委托指向匿名方法
 						
-						frmMain.SetLableTextDel setTextSongDel = null;	//委托setLableTextDel,该委托指向匿名方法
+						SetLableTextDel setTextSongDel = null;	//委托setLableTextDel,该委托指向匿名方法
 
-						frmMain.SetLableTextDel SetSpeedTextDel2 = null; 	//委托SetSpeedTextDel,该委托指向匿名方法
+						SetLableTextDel SetSpeedTextDel2 = null; 	//委托SetSpeedTextDel,该委托指向匿名方法
 						
-						frmMain.SetDgvRemoveIndexDel UnloadDetRemoveIndexDel = null;
-						frmMain.SetDgvRemoveIndexDel UnloadDetRemoveIndexDel2 = null;
-						frmMain.SetDgvRemoveIndexDel UnloadDetRemoveIndexDel3 = null;
-						frmMain.SetDgvRemoveIndexDel UnloadDetRemoveIndexDel4 = null;
+						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel = null;
+						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel2 = null;
+						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel3 = null;
+						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel4 = null;
 						try
 						{
 							//获取歌曲编号
@@ -1472,7 +1472,7 @@ namespace WinCloudMusic
 									{
 										if (this.InvokeRequired)
 										{
-											frmMain.SetDatagridViewDel setCaoZuoDel = new frmMain.SetDatagridViewDel(delegate(string s)
+											SetDatagridViewDel setCaoZuoDel = new SetDatagridViewDel(delegate(string s)
 											{
 												dr.Cells[3].Value = s;
 												strTmpSinger = (dr.Cells[2].Value ?? string.Empty).ToString().Trim();
@@ -1574,7 +1574,7 @@ namespace WinCloudMusic
 											if (this.InvokeRequired)
 											{
 												if(UnloadDetRemoveIndexDel2==null)
-													UnloadDetRemoveIndexDel2 = new frmMain.SetDgvRemoveIndexDel((c) => dgvMain.Rows.RemoveAt(c));
+													UnloadDetRemoveIndexDel2 = new SetDgvRemoveIndexDel((c) => dgvMain.Rows.RemoveAt(c));
 												this.Invoke(UnloadDetRemoveIndexDel2, new object[] { drw.Index});
 												Application.DoEvents();
 											}
@@ -1593,7 +1593,7 @@ namespace WinCloudMusic
 											if (this.InvokeRequired)
 											{
 												if(UnloadDetRemoveIndexDel3==null)
-													UnloadDetRemoveIndexDel3 = new frmMain.SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
+													UnloadDetRemoveIndexDel3 = new SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
 												this.Invoke(UnloadDetRemoveIndexDel3, new object[] { drw.Index});
 												Application.DoEvents();
 											}
@@ -1649,11 +1649,11 @@ namespace WinCloudMusic
 										{
 											if (dtr.SongType == "h")
 											{
-												strpathLevel1 = frmMain.strCurrentSongPath + "hd" + "\\" + songNo.Substring(0, 2);
+												strpathLevel1 = strCurrentSongPath + "hd" + "\\" + songNo.Substring(0, 2);
 											}
 											else
 											{
-												strpathLevel1 = frmMain.strCurrentSongPath + "\\" + songNo.Substring(0, 2);
+												strpathLevel1 = strCurrentSongPath + "\\" + songNo.Substring(0, 2);
 											}
 											strpathLevel2 = strpathLevel1 + "\\" + songNo.Substring(2, 2);
 											strpathLevel3 = strpathLevel2 + "\\" + songNo.Substring(4, 2);
@@ -1663,11 +1663,11 @@ namespace WinCloudMusic
 										{
 											if (dtr.SongType == "h")
 											{
-												strpathLevel1 = frmMain.strCurrentSongPath + "hd" + "\\" + songNo.Substring(3, 1);
+												strpathLevel1 = strCurrentSongPath + "hd" + "\\" + songNo.Substring(3, 1);
 											}
 											else
 											{
-												strpathLevel1 = frmMain.strCurrentSongPath + "\\" + songNo.Substring(3, 1);
+												strpathLevel1 = strCurrentSongPath + "\\" + songNo.Substring(3, 1);
 											}
 											strpathLevel2 = strpathLevel1 + "\\" + songNo.Substring(4, 2);
 											strpathLevel4 = strpathLevel2 + "\\" + songNo.Substring(3) + path.Substring(intpaqq, path.Length - intpaqq);
@@ -1749,7 +1749,7 @@ namespace WinCloudMusic
 								if (this.InvokeRequired)
 								{
 									if(UnloadDetRemoveIndexDel4==null)
-										UnloadDetRemoveIndexDel4 = new frmMain.SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
+										UnloadDetRemoveIndexDel4 = new SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
 									this.Invoke(UnloadDetRemoveIndexDel4, new object[] { 0});
 								}
 								else
@@ -1765,7 +1765,7 @@ namespace WinCloudMusic
 							if (this.InvokeRequired)
 							{
 								if(UnloadDetRemoveIndexDel==null)
-									UnloadDetRemoveIndexDel = new frmMain.SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
+									UnloadDetRemoveIndexDel = new SetDgvRemoveIndexDel((c) => dgvUnload.Rows.RemoveAt(c));
 								this.Invoke(UnloadDetRemoveIndexDel, new object[] { 0});
 							}
 							else
@@ -1806,11 +1806,11 @@ namespace WinCloudMusic
 		//清空进度条和配置文件
 		private void UpdateProgressBar_Zero()
 		{
-			frmMain.SetLableTextDel setTextSongDel2 = null;
-			frmMain.SetLableTextDel setSpeedtextDel2 = null;
+			SetLableTextDel setTextSongDel2 = null;
+			SetLableTextDel setSpeedtextDel2 = null;
 			
-			frmMain.SetProgressBarDel setProgressBarDel2 = null;
-			frmMain.SetLableTextDel setPercertTextDel2 = null;
+			SetProgressBarDel setProgressBarDel2 = null;
+			SetLableTextDel setPercertTextDel2 = null;
 			if (this.InvokeRequired)
 			{
 				if(setTextSongDel2==null)
@@ -1848,13 +1848,13 @@ namespace WinCloudMusic
 				string strSongNo = strFileName.Substring(intLength, 8);
 				foreach (DataGridViewRow drr in dgvMain.Rows)
 				{
-					frmMain.SetDatagridViewDel UnloadDatRemoveIndexDel = null;
+					SetDatagridViewDel UnloadDatRemoveIndexDel = null;
 					if (drr.Cells[0].Value.Equals(strSongNo))
 					{
 						if (this.InvokeRequired)
 						{
 							if(UnloadDatRemoveIndexDel==null)
-								UnloadDatRemoveIndexDel = new frmMain.SetDatagridViewDel((s) => drr.Cells[16].Value = s);
+								UnloadDatRemoveIndexDel = new SetDatagridViewDel((s) => drr.Cells[16].Value = s);
 							this.Invoke(UnloadDatRemoveIndexDel, new object[] { "已经下载" });
 						}
 						else
@@ -1864,11 +1864,11 @@ namespace WinCloudMusic
 					break;
 					}
 				}
-				frmMain.SetDgvRemoveIndexDel UnloadDetRemoveIndexDel = null;
+				SetDgvRemoveIndexDel UnloadDetRemoveIndexDel = null;
 				if (this.InvokeRequired)
 				{
 					if(UnloadDetRemoveIndexDel==null)
-						UnloadDetRemoveIndexDel = new frmMain.SetDgvRemoveIndexDel((s) => dgvUnload.Rows.RemoveAt(s));
+						UnloadDetRemoveIndexDel = new SetDgvRemoveIndexDel((s) => dgvUnload.Rows.RemoveAt(s));
 					this.Invoke(UnloadDetRemoveIndexDel, new object[] { 0});
 				}
 				else
@@ -1910,11 +1910,11 @@ namespace WinCloudMusic
 				{
 					if (dtr.SongType == "h")
 					{
-						pathLevel1 = frmMain.strCurrentSongPath + "hd" + "\\" + strSongNo.Substring(0, 2);
+						pathLevel1 = strCurrentSongPath + "hd" + "\\" + strSongNo.Substring(0, 2);
 					}
 					else
 					{
-						pathLevel1 = frmMain.strCurrentSongPath + "\\" + strSongNo.Substring(0, 2);
+						pathLevel1 = strCurrentSongPath + "\\" + strSongNo.Substring(0, 2);
 					}
 					pathLevel2 = pathLevel1 + "\\" + strSongNo.Substring(2, 2);
 					pathLevel3 = pathLevel2 + "\\" + strSongNo.Substring(4, 2);
@@ -1924,11 +1924,11 @@ namespace WinCloudMusic
 				{
 					if (dtr.SongType == "h")
 					{
-						pathLevel1 = frmMain.strCurrentSongPath + "hd" + "\\" + strSongNo.Substring(0, 1);
+						pathLevel1 = strCurrentSongPath + "hd" + "\\" + strSongNo.Substring(0, 1);
 					}
 					else
 					{
-						pathLevel1 = frmMain.strCurrentSongPath + "\\" + strSongNo.Substring(0, 1);
+						pathLevel1 = strCurrentSongPath + "\\" + strSongNo.Substring(0, 1);
 					}
 					pathLevel2 = pathLevel1 + "\\" + strSongNo.Substring(1, 2);
 					songLibrarySongPath = pathLevel2 + "\\" + strSongNo + strFileName.Substring(indexof2, strFileName.Length - indexof2);
@@ -2053,7 +2053,7 @@ namespace WinCloudMusic
 							this.bl_RunDownLoadSong = true;
 							string strdeleteTempReferDsp = dgvUnload.Rows[0].Cells[0].Value.ToString().Trim();
 							//获取临时文件
-							string[] files = Directory.GetFiles(frmMain.strLocalSongDownLoadPath, strdeleteTempReferDsp + ".???", SearchOption.TopDirectoryOnly);
+							string[] files = Directory.GetFiles(strLocalSongDownLoadPath, strdeleteTempReferDsp + ".???", SearchOption.TopDirectoryOnly);
 							if (files.Length > 0)
 							{
 								foreach (string strtempFiles in files)
@@ -2084,14 +2084,14 @@ namespace WinCloudMusic
 						
 						foreach (DataGridViewRow dr in dgvMain.Rows)
 						{
-							frmMain.SetDatagridViewDel UnloadDetRemoveIndexDel = null;
+							SetDatagridViewDel UnloadDetRemoveIndexDel = null;
 
 							if (dr.Cells[0].Value.Equals(strLocalSongNo))
 							{
 								if (this.InvokeRequired)
 								{
 									if(UnloadDetRemoveIndexDel==null)
-										UnloadDetRemoveIndexDel= new frmMain.SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
+										UnloadDetRemoveIndexDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
 									this.Invoke(UnloadDetRemoveIndexDel, new object[] { "加入下载列表" });
 								}
 								else
@@ -2336,14 +2336,14 @@ namespace WinCloudMusic
 							}
 							foreach (DataGridViewRow dr in dgvMain.Rows)
 							{
-								frmMain.SetDatagridViewDel UnloadDetRemoveIndexDel = null;
+								SetDatagridViewDel UnloadDetRemoveIndexDel = null;
 								
 								if (dr.Cells[0].Value.Equals(strLocalSongNo))
 								{
 									if (this.InvokeRequired)
 									{
 										if(UnloadDetRemoveIndexDel==null)
-											UnloadDetRemoveIndexDel= new frmMain.SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
+											UnloadDetRemoveIndexDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
 										this.Invoke(UnloadDetRemoveIndexDel, new object[] { "加入下载列表" });
 									}
 									else
