@@ -82,7 +82,6 @@ namespace WinCloudMusic
         public void YouXian(string strCurSongNo)
         {
             int strCurNo;
-            string strTemp;
             lock (this)
             {
                 strCurNo = songNoArray.IndexOf(strCurSongNo);
@@ -90,8 +89,7 @@ namespace WinCloudMusic
                     return;
                 for (int i = strCurNo - 1; i >= 1; i--)
                 {
-                    strTemp = songNoArray[i];
-                    songNoArray[i + 1] = strTemp;
+                    songNoArray[i + 1] = songNoArray[i];
                 }
                 songNoArray[1] = strCurSongNo;
             }

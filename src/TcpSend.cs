@@ -611,8 +611,7 @@ namespace WinCloudMusic
                         if (strLen[5] == "2")
                         {
                             int.TryParse(strLen[1], out intFileCount);
-                            int Valuepos = strLen[7].Length;
-                            strResult = strLen[7].Substring(0, Valuepos - 1);
+                            strResult = strLen[7].Substring(0, strLen[7].Length - 1);
                         }
                         else if (strLen[5] == "1")
                         {
@@ -664,7 +663,6 @@ namespace WinCloudMusic
                         {
                             case "2":
                                 bucket = "http:" + strLen[8].Replace("\\", "").Replace("\"", "").Trim();
-                                int Valuepos = strLen[10].Length;
                                 break;
                             case "1":
                                 bucket = "";

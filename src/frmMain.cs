@@ -528,7 +528,7 @@ namespace WinCloudMusic
 					MessageBox.Show("选择歌单的位置不正确或歌单出错！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
-				for (int index=0, j = 0;index < iLength;index = index + 173, j++)
+				for (int index=0;index < iLength;index = index + 173)
 				{
 					string[] myStrings=new string[18];
 					Song song = new Song();
@@ -606,14 +606,13 @@ namespace WinCloudMusic
 					MessageBox.Show("选择新歌歌单的格式不正确！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
-				for (int index=0, j = 0;index < iLength;index = index + 173, j++)
+				for (int index=0;index < iLength;index = index + 173)
 				{
 					string strSongNo = Encoding.Default.GetString(byteTemp, index, 8);
 					DataRow dtrRow = dsSong1.dtSong.Rows.Find(strSongNo);
 					if (dtrRow != null)
 					{
-						int index1 = dsSong1.dtSong.Rows.IndexOf(dsSong1.dtSong.FindByNumber(strSongNo));
-						dsSong1.dtSong.Rows[index1][15] = "N";
+						dtrRow[15] = "N";
 					}
 				}
 				dv = new DataView(dsSong1.dtSong);
@@ -1295,9 +1294,7 @@ namespace WinCloudMusic
 						break;
 					//舞曲
 					case EnumQueryState.DanceType:
-						string strDance = string.Empty;
-						strDance = ztType.ToString();
-						dv.RowFilter = "Dance ='" + strDance + "'";
+						dv.RowFilter = "Dance ='" + ztType.ToString() + "'";
 						dv.Sort = "WordCount";
 						break;
 				}
@@ -1439,7 +1436,6 @@ namespace WinCloudMusic
 						{
 							//获取歌曲编号
 							songNo = this.songNoManager.GetSongNo();
-							string strTmpSinger = string.Empty;
 							if (dicDownSong.ContainsKey(songNo))
 							{
 								songName = dicDownSong[songNo];
@@ -1454,8 +1450,7 @@ namespace WinCloudMusic
 							if (state == 2 || state == 0)
 							{
 								url = mainSocket.bucket.Replace(" ", "");
-								int strLength = url.Length; 
-								url = url.Substring(0,strLength - 1);
+								url = url.Substring(0,url.Length - 1);
 								if (!Directory.Exists(strLocalSongDownLoadPath))
 								{
 									Directory.CreateDirectory(strLocalSongDownLoadPath);
@@ -1475,7 +1470,6 @@ namespace WinCloudMusic
 											SetDatagridViewDel setCaoZuoDel = new SetDatagridViewDel(delegate(string s)
 											{
 												dr.Cells[3].Value = s;
-												strTmpSinger = (dr.Cells[2].Value ?? string.Empty).ToString().Trim();
 											});
 											this.Invoke(setCaoZuoDel, new object[] { "下载中" });
 											Application.DoEvents();
@@ -2119,7 +2113,6 @@ namespace WinCloudMusic
 				{
 					if (dgvUnload.CurrentRow.Index > 1)
 					{
-						int index = dgvUnload.CurrentRow.Index;
 						int toIndex = dgvUnload.CurrentRow.Index - 1;
 						string songNo = dgvUnload.CurrentRow.Cells[0].Value.ToString();
 						string songName = dgvUnload.CurrentRow.Cells[1].Value.ToString();
@@ -2200,7 +2193,6 @@ namespace WinCloudMusic
 				{
 					if (dgvUnload.CurrentRow.Index > 0 && dgvUnload.CurrentRow.Index!=dgvUnload.Rows.Count-1)
 					{
-						int index = dgvUnload.CurrentRow.Index;
 						int toIndex = dgvUnload.CurrentRow.Index + 1;
 						string songNo = dgvUnload.CurrentRow.Cells[0].Value.ToString();
 						string songName = dgvUnload.CurrentRow.Cells[1].Value.ToString();
@@ -2242,12 +2234,9 @@ namespace WinCloudMusic
 		{
 			try
 			{
-				System.Drawing.SolidBrush bb =new System.Drawing.SolidBrush(dgvMain.RowHeadersDefaultCellStyle.ForeColor);
-				int a=0;
-				a=e.RowIndex+1;
-				string i=a.ToString();
-				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvMain.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
-				bb.Dispose();
+				System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(dgvMain.RowHeadersDefaultCellStyle.ForeColor);
+				e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? dgvMain.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				brush.Dispose();
 			}
 			catch(Exception r)
 			{
@@ -2287,12 +2276,9 @@ namespace WinCloudMusic
 		{
 			try
 			{
-				System.Drawing.SolidBrush bb =new System.Drawing.SolidBrush(dgvUnload.RowHeadersDefaultCellStyle.ForeColor);
-				int a=0;
-				a=e.RowIndex+1;
-				string i=a.ToString();
-				e.Graphics.DrawString(i, e.InheritedRowStyle.Font ?? dgvUnload.Font, bb, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
-				bb.Dispose();
+				System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(dgvUnload.RowHeadersDefaultCellStyle.ForeColor);
+				e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? dgvUnload.Font, brush, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+				brush.Dispose();
 			}
 			catch(Exception r)
 			{
@@ -2830,9 +2816,8 @@ namespace WinCloudMusic
 
 					url = UPDATESocket.bucket;
 					UPDATESocket.Disconnect();
-					string downurl = url;
 					
-					if (downurl.Length > 0)
+					if (url.Length > 0)
 					{
 						if (!Directory.Exists(strLocalSongDownLoadPath + "\\softwareUpdate"))
 						{
@@ -2851,7 +2836,7 @@ namespace WinCloudMusic
 						while (!success)
 						{
 							UPDATESocket.Connect();
-							UPDATESocket.OpenDownload(downurl, strLocalSongDownLoadPath + "\\softwareUpdate\\WinCloudMusic.exe.zip", true);
+							UPDATESocket.OpenDownload(url, strLocalSongDownLoadPath + "\\softwareUpdate\\WinCloudMusic.exe.zip", true);
 							try
 							{
 								while (UPDATESocket.DoDownload() > 0)
