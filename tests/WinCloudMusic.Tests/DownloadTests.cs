@@ -106,7 +106,8 @@ namespace WinCloudMusic.Tests
                     frmMain main = app.Main();
                     App.Set(main, "int_Count", 499);
                     Add(main, "后来");
-                    App.Wait(() => Queue(main).Rows.Count == 0);
+                    // the queue row goes first; the move into the library and the count's decrement come after it
+                    App.Wait(() => Queue(main).Rows.Count == 0 && (int)App.Get(main, "int_Count") == 499);
                     Assert.Equal(song, File.ReadAllBytes(app.Lib(@"\10\00\00\10000006.mpg")));
                     Assert.Contains(Cloud.Since(requests), l => l.StartsWith("GET main.songhost.example/songs/10000006.mpg") && l.EndsWith("bytes=1000-"));
 
