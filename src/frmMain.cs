@@ -229,12 +229,12 @@ namespace WinCloudMusic
 						pageIndex = 1;
 					pageCount = GetPageCount();
 					this.lblPageCount.Text = pageIndex.ToString()+" / "+pageCount.ToString();
-					int num1 = pageSize * (pageIndex - 1);
+					int firstRow = pageSize * (pageIndex - 1);
 					
-					int num2 = pageSize * pageIndex - 1;
+					int lastRow = pageSize * pageIndex - 1;
 					
 					this.dgvMain.Rows.Clear();
-					for(int i=num1;i<=num2;i++)
+					for(int i=firstRow;i<=lastRow;i++)
 					{
 						if (i >= recordCount)
 							break;
@@ -1200,13 +1200,13 @@ namespace WinCloudMusic
 				}
 				this.dgvMain.Rows.Clear();
 				dv = new DataView(dsSong1.dtSong);
-				int ztType = this.lvView.FocusedItem.Index + 1;
+				int itemNo = this.lvView.FocusedItem.Index + 1;
 				switch (this.enumQueryState)
 				{
 					//语别表
 					case EnumQueryState.Language:
 						string strLanguage = string.Empty;
-						switch(ztType)
+						switch(itemNo)
 						{
 							case 10:
 								strLanguage = "A";
@@ -1215,7 +1215,7 @@ namespace WinCloudMusic
 								strLanguage = "B";
 								break;
 							default:
-								strLanguage = ztType.ToString();
+								strLanguage = itemNo.ToString();
 								break;
 						}
 						dv.RowFilter = "Language = '" + strLanguage + "'";
@@ -1223,13 +1223,13 @@ namespace WinCloudMusic
 						break;
 					//歌星表
 					case EnumQueryState.Area:
-						dv.RowFilter = "Area ='" + ztType.ToString() + "'";
+						dv.RowFilter = "Area ='" + itemNo.ToString() + "'";
 						dv.Sort = "WordCount";
 						break;
 					//歌曲种类
 					case EnumQueryState.Category:
 						string strCategory = string.Empty;
-						switch(ztType)
+						switch(itemNo)
 						{
 							case 10:
 								strCategory = "A";
@@ -1286,7 +1286,7 @@ namespace WinCloudMusic
 								strCategory = "R";
 								break;
 							default:
-								strCategory = ztType.ToString();
+								strCategory = itemNo.ToString();
 								break;
 						}
 						dv.RowFilter = "Category='" + strCategory + "'";
@@ -1294,7 +1294,7 @@ namespace WinCloudMusic
 						break;
 					//舞曲
 					case EnumQueryState.DanceType:
-						dv.RowFilter = "Dance ='" + ztType.ToString() + "'";
+						dv.RowFilter = "Dance ='" + itemNo.ToString() + "'";
 						dv.Sort = "WordCount";
 						break;
 				}
@@ -1420,16 +1420,16 @@ namespace WinCloudMusic
 					{
 						string songName = string.Empty, songNo = string.Empty;
 						
-						SetLableTextDel setDtrTextDel = null;	//委托setDtrTextDel,该委托指向匿名方法
+						SetLableTextDel setPercertTextDel = null;	//委托setPercertTextDel,该委托指向匿名方法
 						SetProgressBarDel setProgressBarDel = null;	//委托setProgressBarDel,该委托指向匿名方法
 						SetLableTextDel setSpeedTextDel = null; 	//委托setSpeedTextDel,该委托指向匿名方法
 						
-						SetLableTextDel setTextSongDel = null;	//委托setLableTextDel,该委托指向匿名方法
+						SetLableTextDel setTextSongDel = null;	//委托setTextSongDel,该委托指向匿名方法
 
-						SetLableTextDel SetSpeedTextDel2 = null; 	//委托SetSpeedTextDel,该委托指向匿名方法
+						SetLableTextDel SetSpeedTextDel2 = null; 	//委托SetSpeedTextDel2,该委托指向匿名方法
 						
 						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel = null;
-						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel2 = null;
+						SetDgvRemoveIndexDel MainDgvRemoveIndexDel = null;
 						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel3 = null;
 						SetDgvRemoveIndexDel UnloadDetRemoveIndexDel4 = null;
 						try
@@ -1456,10 +1456,10 @@ namespace WinCloudMusic
 									Directory.CreateDirectory(strLocalSongDownLoadPath);
 								}
 								//此值作用的把数据库的文件地址的后缀名切掉
-								int intAa = url.IndexOf('?');
-								int intBb = url.LastIndexOf('.');
-								int intCc = intAa - intBb + 8;
-								string path = strLocalSongDownLoadPath + "\\" + url.Substring(url.LastIndexOf('.') - 8,intCc);
+								int queryIndex = url.IndexOf('?');
+								int urlExtensionIndex = url.LastIndexOf('.');
+								int fileNameLength = queryIndex - urlExtensionIndex + 8;
+								string path = strLocalSongDownLoadPath + "\\" + url.Substring(url.LastIndexOf('.') - 8,fileNameLength);
 								int _preProgress = 0;  //上个进度值
 								foreach (DataGridViewRow dr in dgvUnload.Rows)
 								{
@@ -1512,9 +1512,9 @@ namespace WinCloudMusic
 
 											
 											
-											if(setDtrTextDel==null)
-												setDtrTextDel = delegate(string a) { lblPercert.Text = a; };
-											this.Invoke(setDtrTextDel, new object[] { _preProgress.ToString() + "%" });
+											if(setPercertTextDel==null)
+												setPercertTextDel = delegate(string a) { lblPercert.Text = a; };
+											this.Invoke(setPercertTextDel, new object[] { _preProgress.ToString() + "%" });
 											Application.DoEvents();
 											
 											
@@ -1536,8 +1536,8 @@ namespace WinCloudMusic
 								catch (Exception error)
 								{
 									string strPat = "\\d{1,4}";
-									string aa = Regex.Match(error.Message, strPat).ToString();
-									if (aa == "404")
+									string statusCode = Regex.Match(error.Message, strPat).ToString();
+									if (statusCode == "404")
 									{
 										songNoManager.RemoveSongNo(songNo);
 									}
@@ -1567,9 +1567,9 @@ namespace WinCloudMusic
 										{
 											if (this.InvokeRequired)
 											{
-												if(UnloadDetRemoveIndexDel2==null)
-													UnloadDetRemoveIndexDel2 = new SetDgvRemoveIndexDel((c) => dgvMain.Rows.RemoveAt(c));
-												this.Invoke(UnloadDetRemoveIndexDel2, new object[] { drw.Index});
+												if(MainDgvRemoveIndexDel==null)
+													MainDgvRemoveIndexDel = new SetDgvRemoveIndexDel((c) => dgvMain.Rows.RemoveAt(c));
+												this.Invoke(MainDgvRemoveIndexDel, new object[] { drw.Index});
 												Application.DoEvents();
 											}
 											else
@@ -1636,7 +1636,7 @@ namespace WinCloudMusic
 										string strpathLevel1 = string.Empty;	//songLibrary\0
 										string strpathLevel2 = string.Empty;	//songLibrary\0\67
 										string strpathLevel3 = string.Empty;	//songLibrary\0\67\67
-										int intpaqq = path.LastIndexOf('.');
+										int extensionIndex = path.LastIndexOf('.');
 										string strpathLevel4 = string.Empty;
 										bool blIs_Number = songNo.Substring(0, 3) != "000";
 										if (blIs_Number)
@@ -1651,7 +1651,7 @@ namespace WinCloudMusic
 											}
 											strpathLevel2 = strpathLevel1 + "\\" + songNo.Substring(2, 2);
 											strpathLevel3 = strpathLevel2 + "\\" + songNo.Substring(4, 2);
-											strpathLevel4 = strpathLevel3 + "\\" + songNo + path.Substring(intpaqq, path.Length - intpaqq);
+											strpathLevel4 = strpathLevel3 + "\\" + songNo + path.Substring(extensionIndex, path.Length - extensionIndex);
 										}
 										else
 										{
@@ -1664,7 +1664,7 @@ namespace WinCloudMusic
 												strpathLevel1 = strCurrentSongPath + "\\" + songNo.Substring(3, 1);
 											}
 											strpathLevel2 = strpathLevel1 + "\\" + songNo.Substring(4, 2);
-											strpathLevel4 = strpathLevel2 + "\\" + songNo.Substring(3) + path.Substring(intpaqq, path.Length - intpaqq);
+											strpathLevel4 = strpathLevel2 + "\\" + songNo.Substring(3) + path.Substring(extensionIndex, path.Length - extensionIndex);
 										}
 										if (!Directory.Exists(strpathLevel1))
 										{
@@ -1842,14 +1842,14 @@ namespace WinCloudMusic
 				string strSongNo = strFileName.Substring(intLength, 8);
 				foreach (DataGridViewRow drr in dgvMain.Rows)
 				{
-					SetDatagridViewDel UnloadDatRemoveIndexDel = null;
+					SetDatagridViewDel setCaoZuoDel = null;
 					if (drr.Cells[0].Value.Equals(strSongNo))
 					{
 						if (this.InvokeRequired)
 						{
-							if(UnloadDatRemoveIndexDel==null)
-								UnloadDatRemoveIndexDel = new SetDatagridViewDel((s) => drr.Cells[16].Value = s);
-							this.Invoke(UnloadDatRemoveIndexDel, new object[] { "已经下载" });
+							if(setCaoZuoDel==null)
+								setCaoZuoDel = new SetDatagridViewDel((s) => drr.Cells[16].Value = s);
+							this.Invoke(setCaoZuoDel, new object[] { "已经下载" });
 						}
 						else
 						{
@@ -1897,7 +1897,7 @@ namespace WinCloudMusic
 				string pathLevel2 = string.Empty;	//songLibrary\0\67
 				string pathLevel3 = string.Empty;	//songLibrary\0\67\67
 				//songLibrary\0\67\67\6757.MPG
-				int indexof2 = strFileName.LastIndexOf('.');
+				int extensionIndex = strFileName.LastIndexOf('.');
 				string songLibrarySongPath = string.Empty;
 				bool blIs_Number = strSongNo.Substring(0, 3) != "000";
 				if (blIs_Number)
@@ -1912,7 +1912,7 @@ namespace WinCloudMusic
 					}
 					pathLevel2 = pathLevel1 + "\\" + strSongNo.Substring(2, 2);
 					pathLevel3 = pathLevel2 + "\\" + strSongNo.Substring(4, 2);
-					songLibrarySongPath = pathLevel3 + "\\" + strSongNo + strFileName.Substring(indexof2, strFileName.Length - indexof2);
+					songLibrarySongPath = pathLevel3 + "\\" + strSongNo + strFileName.Substring(extensionIndex, strFileName.Length - extensionIndex);
 				}
 				else
 				{
@@ -1925,7 +1925,7 @@ namespace WinCloudMusic
 						pathLevel1 = strCurrentSongPath + "\\" + strSongNo.Substring(0, 1);
 					}
 					pathLevel2 = pathLevel1 + "\\" + strSongNo.Substring(1, 2);
-					songLibrarySongPath = pathLevel2 + "\\" + strSongNo + strFileName.Substring(indexof2, strFileName.Length - indexof2);
+					songLibrarySongPath = pathLevel2 + "\\" + strSongNo + strFileName.Substring(extensionIndex, strFileName.Length - extensionIndex);
 				}
 				if (!Directory.Exists(pathLevel1))
 				{
@@ -2045,15 +2045,15 @@ namespace WinCloudMusic
 							this.btnPauseOrPlay.Image = Resources.PauseHS;
 							this.mainSocket.bl_CancelDownLoad = false;
 							this.bl_RunDownLoadSong = true;
-							string strdeleteTempReferDsp = dgvUnload.Rows[0].Cells[0].Value.ToString().Trim();
+							string strDownloadingSongNo = dgvUnload.Rows[0].Cells[0].Value.ToString().Trim();
 							//获取临时文件
-							string[] files = Directory.GetFiles(strLocalSongDownLoadPath, strdeleteTempReferDsp + ".???", SearchOption.TopDirectoryOnly);
+							string[] files = Directory.GetFiles(strLocalSongDownLoadPath, strDownloadingSongNo + ".???", SearchOption.TopDirectoryOnly);
 							if (files.Length > 0)
 							{
-								foreach (string strtempFiles in files)
+								foreach (string strTempFile in files)
 								{
 									//删除该歌曲临时文件
-									File.Delete(strtempFiles);
+									File.Delete(strTempFile);
 								}
 							}
 						}
@@ -2078,15 +2078,15 @@ namespace WinCloudMusic
 						
 						foreach (DataGridViewRow dr in dgvMain.Rows)
 						{
-							SetDatagridViewDel UnloadDetRemoveIndexDel = null;
+							SetDatagridViewDel setCaoZuoDel = null;
 
 							if (dr.Cells[0].Value.Equals(strLocalSongNo))
 							{
 								if (this.InvokeRequired)
 								{
-									if(UnloadDetRemoveIndexDel==null)
-										UnloadDetRemoveIndexDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
-									this.Invoke(UnloadDetRemoveIndexDel, new object[] { "加入下载列表" });
+									if(setCaoZuoDel==null)
+										setCaoZuoDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
+									this.Invoke(setCaoZuoDel, new object[] { "加入下载列表" });
 								}
 								else
 								{
@@ -2322,15 +2322,15 @@ namespace WinCloudMusic
 							}
 							foreach (DataGridViewRow dr in dgvMain.Rows)
 							{
-								SetDatagridViewDel UnloadDetRemoveIndexDel = null;
+								SetDatagridViewDel setCaoZuoDel = null;
 								
 								if (dr.Cells[0].Value.Equals(strLocalSongNo))
 								{
 									if (this.InvokeRequired)
 									{
-										if(UnloadDetRemoveIndexDel==null)
-											UnloadDetRemoveIndexDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
-										this.Invoke(UnloadDetRemoveIndexDel, new object[] { "加入下载列表" });
+										if(setCaoZuoDel==null)
+											setCaoZuoDel= new SetDatagridViewDel((s)=>dr.Cells[16].Value=s);
+										this.Invoke(setCaoZuoDel, new object[] { "加入下载列表" });
 									}
 									else
 									{
@@ -2528,7 +2528,7 @@ namespace WinCloudMusic
 							//团体和全部歌星
 							if (this.tvView.SelectedNode.Nodes.Count <= 0)
 							{
-								Dictionary<string, string> strSinger = new Dictionary<string, string>();
+								Dictionary<string, string> dicSinger = new Dictionary<string, string>();
 								dv = new DataView(dsSong1.dtSong);
 								dv.RowFilter = "Area in(1,2,3,4,5,6)";
 								dv.Sort = "SingerSpell";
@@ -2538,9 +2538,9 @@ namespace WinCloudMusic
 									string str = rowView.Row.ItemArray[4].ToString().Trim();
 									if (!string.IsNullOrEmpty(str))
 									{
-										if (!strSinger.ContainsValue(str))
+										if (!dicSinger.ContainsValue(str))
 										{
-											strSinger.Add(strKey,str);
+											dicSinger.Add(strKey,str);
 										}
 									}
 								}
@@ -2553,14 +2553,14 @@ namespace WinCloudMusic
 									string str = rowView.Row.ItemArray[4].ToString().Trim();
 									if (!string.IsNullOrEmpty(str))
 									{
-										if (!strSinger.ContainsValue(str))
+										if (!dicSinger.ContainsValue(str))
 										{
-											strSinger.Add(strKey,str);
+											dicSinger.Add(strKey,str);
 										}
 									}
 								}
 								this.tvView.BeginUpdate();
-								foreach (KeyValuePair<string, string> kv in strSinger)
+								foreach (KeyValuePair<string, string> kv in dicSinger)
 								{
 									this.tvView.SelectedNode.Nodes.Add(kv.Key,kv.Value,3);
 								}
@@ -2726,9 +2726,9 @@ namespace WinCloudMusic
 				}
 				try
 				{
-					int a = 1;
-					int.TryParse(txtPageIndex.Text, out a);
-					if (a > pageCount)
+					int page = 1;
+					int.TryParse(txtPageIndex.Text, out page);
+					if (page > pageCount)
 					{
 						if (!btnNext.Enabled)
 							btnNext.Enabled = true;
@@ -2738,7 +2738,7 @@ namespace WinCloudMusic
 					}
 					else
 					{
-						pageIndex = a;
+						pageIndex = page;
 					}
 					if (!btnTop.Enabled)
 						btnTop.Enabled = true;
@@ -2756,9 +2756,9 @@ namespace WinCloudMusic
 			}
 		}
 		//验证是否为正数
-		private bool IsShuZi(string strIp)
+		private bool IsShuZi(string strText)
 		{
-			if (Regex.IsMatch(strIp, "^[0-9]*$"))
+			if (Regex.IsMatch(strText, "^[0-9]*$"))
 			{
 				//匹配
 				return true;
@@ -2905,12 +2905,12 @@ namespace WinCloudMusic
 		
 		private void KillWinCloudMusic()
 		{
-			Process[] thproc = Process.GetProcesses();
-			foreach (Process th in thproc)
+			Process[] processes = Process.GetProcesses();
+			foreach (Process process in processes)
 			{
-				if (th.ProcessName.IndexOf("WinCloudMusic") >= 0)
+				if (process.ProcessName.IndexOf("WinCloudMusic") >= 0)
 				{
-					th.Kill();
+					process.Kill();
 					break;
 				}
 			}
