@@ -81,13 +81,13 @@ namespace WinCloudMusic
         /// <param name="strCurSongNo"></param>
         public void YouXian(string strCurSongNo)
         {
-            int strCurNo;
+            int curIndex;
             lock (this)
             {
-                strCurNo = songNoArray.IndexOf(strCurSongNo);
-                if (strCurNo <= 1)  //不在列表中、正在下载或已在第二位
+                curIndex = songNoArray.IndexOf(strCurSongNo);
+                if (curIndex <= 1)  //不在列表中、正在下载或已在第二位
                     return;
-                for (int i = strCurNo - 1; i >= 1; i--)
+                for (int i = curIndex - 1; i >= 1; i--)
                 {
                     songNoArray[i + 1] = songNoArray[i];
                 }
