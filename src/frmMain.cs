@@ -1459,7 +1459,7 @@ namespace WinCloudMusic
 								int queryIndex = url.IndexOf('?');
 								int urlExtensionIndex = url.LastIndexOf('.');
 								int fileNameLength = queryIndex - urlExtensionIndex + 8;
-								string path = strLocalSongDownLoadPath + "\\" + url.Substring(url.LastIndexOf('.') - 8,fileNameLength);
+								string path = strLocalSongDownLoadPath + "\\" + url.Substring(urlExtensionIndex - 8,fileNameLength);
 								int _preProgress = 0;  //上个进度值
 								foreach (DataGridViewRow dr in dgvUnload.Rows)
 								{
